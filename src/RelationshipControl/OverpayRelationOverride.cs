@@ -69,7 +69,7 @@ namespace RelationshipControl
             }
 
             if (__result > 0)
-                Campaign.Current.PlayerTraitDeveloper.AddTraitXp(DefaultTraits.Generosity, __result / 100);
+                Campaign.Current.PlayerTraitDeveloper.AddTraitXp(DefaultTraits.Generosity, __result * 100);
             // Returning false skips the original game method, so the __result set here is what the
             // caller receives.
             return false;
