@@ -51,19 +51,19 @@ namespace RelationshipControl
             int relationCostVariance = relationCost / 2;
 
             System.Random rand = new System.Random();
-            int relationGain = 0;
+            int levelCost = 0;
 
             __result = 0;
             for (int i = currentRelation; i < maxRelation; i++)       //Has to be run thorough each first because each relation gained increases the costs of the next one
             {
                 // rand.Next excludes its upper bound, so the roll runs from -variance to
                 // variance-1. At relation 10, the squared term adds 11300.
-                relationGain = relationCost + rand.Next(-relationCostVariance, relationCostVariance) + 113 * (i * i);  //113 here is chosen arbratrarily to set a secondary cost for each relation level.
+                levelCost = relationCost + rand.Next(-relationCostVariance, relationCostVariance) + 113 * (i * i);  //113 here is chosen arbratrarily to set a secondary cost for each relation level.
 
                 // An unaffordable level is not bought, but later levels are still checked.
-                if (tempOverpay > relationGain)
+                if (tempOverpay > levelCost)
                 {
-                    tempOverpay -= relationGain;
+                    tempOverpay -= levelCost;
                     __result = __result + 1;
                 }
             }
